@@ -348,21 +348,22 @@ namespace ALife
 
 		/// <summary>
 		/// Line 0 holds Direction, the learning rate, the memory capacity and the action count.
-		/// Direction is parsed but not restored. Each memory takes six lines, in the order
-		/// Serialize writes them, so they keep their newest-first order.
+		/// Each memory takes six lines, in the order Serialize writes them, so they keep their
+		/// newest-first order.
 		/// </summary>
 		public static Agent Deserialize( string source )
 		{
 			string[] lines = source.Split( new string[] { "\r\n", "\n", "\r", }, StringSplitOptions.RemoveEmptyEntries );
 			string[] std_vars = lines[0].Split( new char[] { ' ' } );
-			// The parse still checks that the field is a number, so malformed text throws here.
-			float.Parse( std_vars[0] );
+			// Malformed text throws here, as the field must be a number.
+			float direction = float.Parse( std_vars[0] );
 			float learning_rate = float.Parse( std_vars[1] );
 			int memory_capacity = int.Parse( std_vars[2] );
 			int actions_count = int.Parse( std_vars[3] );
 			float[,] hidden_weights = (float[,])StringToFloatArray( lines[1] );
 			float[,] output_weights = (float[,])StringToFloatArray( lines[2] );
 			Agent agent = new Agent( hidden_weights, output_weights, memory_capacity, learning_rate, actions_count );
+			agent.Direction = direction;
 			for ( int i = 3; i < lines.Length; i += 6 )
 			{
 				Memory memory = new Memory( (float[,])StringToFloatArray( lines[i] ), (float[])StringToFloatArray( lines[i + 1] ), (float[,])StringToFloatArray( lines[i + 2] ), (float[])StringToFloatArray( lines[i + 3] ), (float[])StringToFloatArray( lines[i + 4] ) );

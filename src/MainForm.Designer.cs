@@ -257,7 +257,7 @@ namespace ALife {
             this.chkAgentLearning.Name = "chkAgentLearning";
             this.chkAgentLearning.Size = new System.Drawing.Size(110, 17);
             this.chkAgentLearning.TabIndex = 17;
-            this.chkAgentLearning.Text = "Learn Druing Run";
+            this.chkAgentLearning.Text = "Learn During Run";
             this.chkAgentLearning.UseVisualStyleBackColor = true;
             // 
             // grpEnvironment

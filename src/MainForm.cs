@@ -54,11 +54,12 @@ namespace ALife {
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
             if(bgwTrainer.IsBusy) {
-                // The renderer is disposed only after the worker has finished, because the worker
-                // still uses it. The handler then calls Close again, and because the worker is no
-                // longer busy, that call goes through the else branch.
+                // This close waits: the renderer is disposed only after the worker has finished,
+                // because the worker still uses it. The handler then calls Close again, and
+                // because the worker is no longer busy, that call goes through the else branch,
+                // which disposes it.
+                e.Cancel = true;
                 bgwTrainer.RunWorkerCompleted += delegate {
-                    Renderer.Dispose();
                     Close();
                 };
                 bgwTrainer.CancelAsync();
@@ -280,6 +281,9 @@ namespace ALife {
                         Agent randomAgent = GlobalRandom.Choose(nextPopulation);
                         nextPopulation.Add(randomAgent.GetMutatedClone((float)udEvolutionCoverage.Value, (float)udEvolutionStrength.Value));
                     }
+                    // The new generation replaces the old one before its sensors and actions grow.
+                    CurrentPopulation.Agents = nextPopulation;
+                    Environment.Repopulate(nextPopulation);
 
                     // Increase sensor resolution?
                     if(udEvolutionSensor.Value > 0 && (generation+1) % (int) udEvolutionSensor.Value == 0) {

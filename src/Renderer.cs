@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Platform;
@@ -31,15 +33,29 @@ namespace ALife
 		public Renderer(IntPtr window_handle)
 		{
 			// Initialize the rendering context (for OpenGL)
-			Window = OpenTK.Platform.Utilities.CreateWindowsWindowInfo(window_handle);
 			ColorFormat format = new ColorFormat(8, 8, 8, 0);
 			// This asks for 8-bit colour, an 8-bit depth buffer, no stencil and a single buffer.
 			GraphicsMode mode = new GraphicsMode(format, 8, 0, 1, format, 1, false);
+			// The context needs a window of the running OpenTK backend (X11 here, not Windows);
+			// a hidden native window serves, since all of it draws into the framebuffer below.
+			Window = new NativeWindow(MaximumSize, MaximumSize, "", GameWindowFlags.Default, mode, DisplayDevice.Default).WindowInfo;
 			Context = new GraphicsContext(mode, Window);
 			Context.MakeCurrent(Window);
 
+			// OpenTK's Glu asks glXGetProcAddress for each entry point first, and Mesa answers every
+			// name with a stub that does nothing, so Glu's delegates are pointed at its own imports
+			// of libGLU instead. Its class constructor runs first, or it would load them over these.
+			RuntimeHelpers.RunClassConstructor(typeof(Glu).TypeHandle);
+			BindingFlags flags = BindingFlags.Static | BindingFlags.NonPublic;
+			foreach (FieldInfo field in typeof(Glu).GetNestedType("Delegates", flags).GetFields(flags))
+			{
+				MethodInfo import = typeof(Glu).GetNestedType("Imports", flags).GetMethod(field.Name.Substring(3), flags);
+				if (import != null)
+					field.SetValue(null, Delegate.CreateDelegate(field.FieldType, import));
+			}
+
 			// Create the target memory
-			GL.GenTextures(1, ref ColorTexture);
+			GL.GenTextures(1, out ColorTexture);
 			GL.BindTexture(TextureTarget.Texture2D, ColorTexture);
 			// Both attachments are allocated once at MaximumSize. Resize only changes the
 			// viewport, so an agent's SensorSize must stay at or below 512 to fit inside them.
@@ -51,7 +67,7 @@ namespace ALife
 			GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureWrapT, (int) TextureWrapMode.Clamp);
 
 			// Allocate another texture as a depth buffer
-			GL.GenTextures(1, ref DepthTexture);
+			GL.GenTextures(1, out DepthTexture);
 			GL.BindTexture(TextureTarget.Texture2D, DepthTexture);
 			GL.TexImage2D(TextureTarget.Texture2D, 0, PixelInternalFormat.DepthComponent, MaximumSize, MaximumSize, 0,
 				OpenTK.Graphics.PixelFormat.DepthComponent, PixelType.UnsignedByte, IntPtr.Zero);
@@ -61,7 +77,7 @@ namespace ALife
 			GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureWrapT, (int) TextureWrapMode.Clamp);
 
 			// Create a framebuffer and attach the space we just allocated to it
-			GL.Ext.GenFramebuffers(1, ref FrameBuffer);
+			GL.Ext.GenFramebuffers(1, out FrameBuffer);
 			GL.Ext.BindFramebuffer(FramebufferTarget.FramebufferExt, FrameBuffer);
 			// The framebuffer stays bound in this context. Every later draw in this context,
 			// including agent views, goes into these textures rather than the window.
