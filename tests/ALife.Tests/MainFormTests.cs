@@ -40,12 +40,15 @@ namespace ALife.Tests
 		/// <summary>
 		/// Picks a file in the form's open or save dialog, as a user does.
 		/// </summary>
-		static void ChooseFile( MainForm form, string dialog_field, string path )
+		static void ChooseFile( MainForm form, string dialog_field, string path, Action before_accepting = null )
 		{
-			FileDialog dialog = Ui.Get<FileDialog>( form, dialog_field );
-			dialog.InitialDirectory = Path.GetDirectoryName( path );
-			dialog.FileName = path;
-			Ui.OnNextDialog( d => d.AcceptButton.PerformClick() );
+			Ui.Get<FileDialog>( form, dialog_field ).FileName = path;
+			Ui.OnNextDialog( dialog =>
+			{
+				if ( before_accepting != null )
+					before_accepting();
+				dialog.AcceptButton.PerformClick();
+			} );
 		}
 
 		[Fact]
@@ -102,6 +105,8 @@ namespace ALife.Tests
 				Ui.Click( form, "btnSave" );
 				Assert.Equal( saved, File.ReadAllText( second ) );
 			} );
+			File.Delete( first );
+			File.Delete( second );
 		}
 
 		[Fact]
@@ -114,23 +119,17 @@ namespace ALife.Tests
 				NewPopulation( form, 4 );
 				List<Agent> before = Agents( form );
 				string warning = null;
-				FileDialog open = Ui.Get<FileDialog>( form, "dlgOpen" );
-				open.InitialDirectory = Path.GetDirectoryName( path );
-				open.FileName = path;
-				Ui.OnNextDialog( d =>
+				ChooseFile( form, "dlgOpen", path, () => Ui.OnNextDialog( box =>
 				{
-					Ui.OnNextDialog( box =>
-					{
-						warning = box.Text;
-						box.Close();
-					} );
-					d.AcceptButton.PerformClick();
-				} );
+					warning = box.Text;
+					box.Close();
+				} ) );
 				Ui.Click( form, "btnLoad" );
 				Assert.Equal( "Loading Error", warning );
 				Assert.Same( before, Agents( form ) );
 				Assert.Equal( "4", Ui.Get<Label>( form, "lblStatsSize" ).Text );
 			} );
+			File.Delete( path );
 		}
 
 		[Fact]
@@ -193,9 +192,18 @@ namespace ALife.Tests
 			} );
 		}
 
-		static bool IsPurple( Color c )
+		/// <summary>
+		/// Opens the Test Run tab and waits until the overview shows the best agent in purple.
+		/// </summary>
+		static GLControl OpenTestRun( MainForm form )
 		{
-			return c.R > 40 && c.B > 40 && c.G * 2 < c.R && c.G * 2 < c.B;
+			TabControl tabs = form.Controls.OfType<TabControl>().Single();
+			tabs.Focus();
+			tabs.SelectedIndex = 1;
+			GLControl overview = Ui.Get<GLControl>( form, "gfxOverview" );
+			Func<Color, bool> is_purple = c => c.R > 40 && c.B > 40 && c.G * 2 < c.R && c.G * 2 < c.B;
+			Assert.True( Ui.WaitFor( () => Ui.Capture( overview ).Any( is_purple ), 10 ) );
+			return overview;
 		}
 
 		[Fact]
@@ -205,13 +213,8 @@ namespace ALife.Tests
 			{
 				NewPopulation( form, 5 );
 				Set( form, "udEnvironmentDensity", 0 );
-				TabControl tabs = form.Controls.OfType<TabControl>().Single();
-				tabs.Focus();
-				tabs.SelectedIndex = 1;
-				PictureBox view = Ui.Get<PictureBox>( form, "picAgentview" );
-				Assert.True( Ui.WaitFor( () => view.Image != null, 10 ) );
-				GLControl overview = Ui.Get<GLControl>( form, "gfxOverview" );
-				Assert.True( Ui.WaitFor( () => Ui.Capture( overview ).Any( IsPurple ), 10 ) );
+				OpenTestRun( form );
+				Assert.NotNull( Ui.Get<PictureBox>( form, "picAgentview" ).Image );
 
 				Ui.Get<CheckBox>( form, "chkAgentLearning" ).Checked = true;
 				Ui.Click( form, "btnStep" );
@@ -236,11 +239,7 @@ namespace ALife.Tests
 			Ui.WithMainForm( form =>
 			{
 				NewPopulation( form, 5 );
-				TabControl tabs = form.Controls.OfType<TabControl>().Single();
-				tabs.Focus();
-				tabs.SelectedIndex = 1;
-				GLControl overview = Ui.Get<GLControl>( form, "gfxOverview" );
-				Assert.True( Ui.WaitFor( () => Ui.Capture( overview ).Any( IsPurple ), 10 ) );
+				GLControl overview = OpenTestRun( form );
 				Func<MouseButtons, int, int, int, MouseEventArgs> mouse = ( button, x, y, delta ) => new MouseEventArgs( button, 0, x, y, delta );
 				Action[] moves =
 				{
