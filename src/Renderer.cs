@@ -47,9 +47,10 @@ namespace ALife
 			// of libGLU instead. Its class constructor runs first, or it would load them over these.
 			RuntimeHelpers.RunClassConstructor(typeof(Glu).TypeHandle);
 			BindingFlags flags = BindingFlags.Static | BindingFlags.NonPublic;
+			Type imports = typeof(Glu).GetNestedType("Imports", flags);
 			foreach (FieldInfo field in typeof(Glu).GetNestedType("Delegates", flags).GetFields(flags))
 			{
-				MethodInfo import = typeof(Glu).GetNestedType("Imports", flags).GetMethod(field.Name.Substring(3), flags);
+				MethodInfo import = imports.GetMethod(field.Name.Substring(3), flags);
 				if (import != null)
 					field.SetValue(null, Delegate.CreateDelegate(field.FieldType, import));
 			}

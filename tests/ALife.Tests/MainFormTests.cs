@@ -172,6 +172,7 @@ namespace ALife.Tests
 				NewPopulation( form, 4 );
 				Ui.Click( form, "btnTrain" );
 				Assert.Equal( "Stop", Ui.Get<Button>( form, "btnTrain" ).Text );
+				// Lets the run go on for a second before the second click.
 				Ui.WaitFor( () => false, 1 );
 				Ui.Click( form, "btnTrain" );
 				Assert.True( Ui.WaitFor( () => TrainingDone( form ), 60 ) );
@@ -240,22 +241,18 @@ namespace ALife.Tests
 			{
 				NewPopulation( form, 5 );
 				GLControl overview = OpenTestRun( form );
-				Func<MouseButtons, int, int, int, MouseEventArgs> mouse = ( button, x, y, delta ) => new MouseEventArgs( button, 0, x, y, delta );
+				// A drag from (100, 100) to (x, y) with the given button held.
+				Func<MouseButtons, int, int, Action> drag = ( button, x, y ) => () =>
+				{
+					Ui.Raise( overview, "OnMouseDown", new MouseEventArgs( button, 0, 100, 100, 0 ) );
+					Ui.Raise( overview, "OnMouseMove", new MouseEventArgs( button, 0, x, y, 0 ) );
+					Ui.Raise( overview, "OnMouseUp", new MouseEventArgs( button, 0, x, y, 0 ) );
+				};
 				Action[] moves =
 				{
-					() => Ui.Raise( overview, "OnMouseWheel", mouse( MouseButtons.None, 0, 0, -600 ) ),
-					() =>
-					{
-						Ui.Raise( overview, "OnMouseDown", mouse( MouseButtons.Right, 100, 100, 0 ) );
-						Ui.Raise( overview, "OnMouseMove", mouse( MouseButtons.Right, 160, 130, 0 ) );
-						Ui.Raise( overview, "OnMouseUp", mouse( MouseButtons.Right, 160, 130, 0 ) );
-					},
-					() =>
-					{
-						Ui.Raise( overview, "OnMouseDown", mouse( MouseButtons.Left, 100, 100, 0 ) );
-						Ui.Raise( overview, "OnMouseMove", mouse( MouseButtons.Left, 150, 60, 0 ) );
-						Ui.Raise( overview, "OnMouseUp", mouse( MouseButtons.Left, 150, 60, 0 ) );
-					},
+					() => Ui.Raise( overview, "OnMouseWheel", new MouseEventArgs( MouseButtons.None, 0, 0, 0, -600 ) ),
+					drag( MouseButtons.Right, 160, 130 ),
+					drag( MouseButtons.Left, 150, 60 ),
 				};
 				foreach ( Action move in moves )
 				{
