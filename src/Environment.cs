@@ -41,10 +41,11 @@ namespace ALife
         public Environment(Renderer renderer, int map_size, int actions_count)
         {
             Renderer = renderer;
-            ActionsCount = actions_count;
             Map = new Map(map_size);
             // Utility is still empty here, so the map is built with no agents on it.
             RecreateMap();
+            // Set after RecreateMap, whose empty Repopulate would reset it to zero.
+            ActionsCount = actions_count;
         }
 
         public IEnumerable<Agent> GetPopulation()
@@ -247,8 +248,8 @@ namespace ALife
             {
                 int cos = (int)Math.Round(Math.Cos(direction * Math.PI / 180));
                 int sin = (int)Math.Round(Math.Sin(direction * Math.PI / 180));
-                return new Point(pos.X + cos * PositionChange.X + sin * PositionChange.Y,
-                                 pos.Y + sin * PositionChange.X - cos * PositionChange.Y);
+                return new Point(pos.X + cos * PositionChange.X - sin * PositionChange.Y,
+                                 pos.Y + sin * PositionChange.X + cos * PositionChange.Y);
             }
         }
 

@@ -50,6 +50,8 @@ namespace ALife.Tests
 		{
 			Ui.WithRenderer( renderer =>
 			{
+				// Before any agent comes, the count is the one the environment is made with.
+				Assert.Equal( 4, new Environment( renderer, 5, 4 ).ActionsCount );
 				Agent food_ahead = new Agent( 2, 2, 1, 1.0f, 4 ), nothing_ahead = new Agent( 2, 2, 1, 1.0f, 4 ), obstacle_ahead = new Agent( 2, 2, 1, 1.0f, 4 );
 				Environment environment = Place( renderer, 9, food_ahead, nothing_ahead, obstacle_ahead );
 				Map map = environment.Map;
