@@ -225,8 +225,7 @@ namespace ALife
 			float dir = agent.Direction;
 			float x = map.GetAgentPosition(agent).X, y = map.GetAgentPosition(agent).Y;
 			// Resize reloads the projection and the viewport only when the requested size differs
-			// from the last one. Overview and agent renders alternate between sizes, so this can
-			// run on every call.
+			// from the last one set in this renderer's own context.
 			if (size != Size)
 				Resize(size);
 
@@ -272,8 +271,11 @@ namespace ALife
 			// The viewport is square because the projection uses aspect 1, so it takes the smaller
 			// side of the canvas.
 			int size = canvas.Height > canvas.Width ? canvas.Width : canvas.Height;
-			if (size != Size)
-				Resize(size);
+			// The canvas has a context of its own, so it is resized on every call, and Size keeps
+			// the size of the renderer's own context for the agent views.
+			int agent_size = Size;
+			Resize(size);
+			Size = agent_size;
 
 			// Setup the camera (based upon configured view parmeters)
 			GL.Enable(EnableCap.Lighting);

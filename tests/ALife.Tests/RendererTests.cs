@@ -27,6 +27,12 @@ namespace ALife.Tests
 				map.PlaceAgent( facing_nothing, new Point( 2, 6 ) );
 				facing_nothing.Direction = 90;
 
+				// An overview on a canvas whose smaller side is the sensor size comes first.
+				using ( OpenTK.GLControl canvas = new OpenTK.GLControl { Size = new Size( 6, 4 ) } )
+				{
+					canvas.CreateControl();
+					renderer.RenderOverview( map, canvas, null );
+				}
 				Bitmap trap_view = renderer.RenderAgentViewport( map, facing_trap );
 				Assert.Equal( 4, trap_view.Width );
 				Assert.All( BottomRow( trap_view ), c => Assert.Equal( Color.Red.ToArgb(), c ) );
