@@ -107,6 +107,9 @@ namespace ALife {
                 try {
                     foreach(var sAg in serializedAgents)
                         agents.Add(Agent.Deserialize(sAg.Trim()));
+                    // A file without agents holds no population to train or run either.
+                    if(agents.Count == 0)
+                        throw new FormatException();
                 } catch(Exception) {
                     MessageBox.Show("The file you selected did not contain valid ALife population data. Population not loaded.", "Loading Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -250,10 +253,11 @@ namespace ALife {
                     // The comparer sorts in descending order of utility, so the survivors taken
                     // from the front are the best agents.
                     CurrentPopulation.Agents.Sort(CompareAgentsByUtility);
-                    // Ceiling keeps at least one survivor whenever the rate is above zero. With 20
+                    // Ceiling keeps at least one survivor whenever the rate is above zero, and Max
+                    // keeps one at zero, as the rest are bred from the survivors. With 20
                     // agents and 0.5, there are 10 survivors and 10 to reproduce. Then round(10 *
                     // 0.5) = 5 are bred and 5 are mutated.
-                    int survivalCount = (int) Math.Ceiling(CurrentPopulation.Agents.Count * udEvolutionSurvival.Value);
+                    int survivalCount = Math.Max(1, (int) Math.Ceiling(CurrentPopulation.Agents.Count * udEvolutionSurvival.Value));
                     int reproduceCount = CurrentPopulation.Agents.Count - survivalCount;
                     int breedCount = (int) Math.Round(reproduceCount * udEvolutionMatingRatio.Value);
                     int mutateCount = reproduceCount - breedCount;
@@ -264,13 +268,13 @@ namespace ALife {
                         nextPopulation.Add(CurrentPopulation.Agents[i]);
                     // Mating
                     for(int i=0; i<breedCount; i++) {
-                        // The mother and father must be different objects. This loop only ends if
-                        // the survivors hold at least two distinct agents.
+                        // The mother and father are different objects whenever there are two to
+                        // choose from; a lone survivor is its own first mate.
                         Agent mother = GlobalRandom.Choose(nextPopulation);
                         Agent father;
                         do {
                             father = GlobalRandom.Choose(nextPopulation);
-                        } while(mother == father);
+                        } while(mother == father && nextPopulation.Count > 1);
 
                         nextPopulation.Add(Agent.GetOffspring(mother, father));
                     }
@@ -320,7 +324,8 @@ namespace ALife {
         }
 
         private void btnStep_Click(object sender, EventArgs e) {
-            if(Environment == null)
+            // While training, Environment is the worker's, and so is the rendering context.
+            if(Environment == null || TrainingInProgress)
                 return;
             Environment.Step(chkAgentLearning.Checked);
         }
@@ -340,7 +345,7 @@ namespace ALife {
         }
 
         private void btnRegen_Click(object sender, EventArgs e) {
-            if(Environment == null)
+            if(Environment == null || TrainingInProgress)
                 return;
             Environment.RecreateMap((float)udEnvironmentDensity.Value, (float)udEnvironmentObstacle.Value, (float)udEnvironmentSmallFood.Value, (float)udEnvironmentLargeFood.Value, (float)udEnvironmentTrap.Value);
         }
@@ -367,7 +372,8 @@ namespace ALife {
                     DrawViewport(viewport);
                     viewport.Dispose();
                 } else {
-                    picAgentview.Image = viewport;
+                    using(picAgentview.Image)
+                        picAgentview.Image = viewport;
                     picAgentview.Refresh();
                 }
             }
@@ -456,11 +462,14 @@ namespace ALife {
             using(Graphics gfx = Graphics.FromImage(final)) {
                 for(int x = 0; x < viewport.Width; x++) {
                     for(int y = 0; y < viewport.Height; y++) {
-                        gfx.FillRectangle(new SolidBrush(viewport.GetPixel(x, y)), x * dotW, y * dotH, dotW, dotH);
+                        using(SolidBrush brush = new SolidBrush(viewport.GetPixel(x, y)))
+                            gfx.FillRectangle(brush, x * dotW, y * dotH, dotW, dotH);
                     }
                 }
             }
-            picAgentview.Image = final;
+            // The image shown before is disposed once the new one has taken its place.
+            using(picAgentview.Image)
+                picAgentview.Image = final;
             picAgentview.Refresh();
         }
 

@@ -109,11 +109,13 @@ namespace ALife.Tests
 			File.Delete( second );
 		}
 
-		[Fact]
-		public void LoadingOtherTextWarnsAndKeepsThePopulation()
+		[Theory]
+		[InlineData( "Dear diary,\nnothing happened today.\n" )]
+		[InlineData( "" )]
+		public void LoadingOtherTextWarnsAndKeepsThePopulation( string text )
 		{
 			string path = Path.GetTempFileName();
-			File.WriteAllText( path, "Dear diary,\nnothing happened today.\n" );
+			File.WriteAllText( path, text );
 			Ui.WithMainForm( form =>
 			{
 				NewPopulation( form, 4 );
@@ -161,6 +163,13 @@ namespace ALife.Tests
 				Assert.All( pane.CurveList, curve => Assert.Equal( 6, curve.NPts ) );
 				Assert.True( Ui.Get<Button>( form, "btnNew" ).Enabled );
 				Assert.True( Ui.Get<GroupBox>( form, "grpEvolution" ).Enabled );
+
+				// A survival rate of zero still keeps one agent, which is its own first mate.
+				Set( form, "udEvolutionSurvival", 0 );
+				Ui.Click( form, "btnTrain" );
+				Assert.True( Ui.WaitFor( () => TrainingDone( form ), 60 ) );
+				Assert.Equal( 6, Agents( form ).Count );
+				Assert.True( Agents( form ).Except( bred ).Count() >= 5 );
 			} );
 		}
 
@@ -172,8 +181,14 @@ namespace ALife.Tests
 				NewPopulation( form, 4 );
 				Ui.Click( form, "btnTrain" );
 				Assert.Equal( "Stop", Ui.Get<Button>( form, "btnTrain" ).Text );
-				// Lets the run go on for a second before the second click.
+				// Lets the run go on for a second, in which Step and Regenerate on the Test Run
+				// tab leave the worker's environment alone, before the second click.
 				Ui.WaitFor( () => false, 1 );
+				TabControl tabs = form.Controls.OfType<TabControl>().Single();
+				tabs.SelectedIndex = 1;
+				Ui.Click( form, "btnStep" );
+				Ui.Click( form, "btnRegen" );
+				tabs.SelectedIndex = 0;
 				Ui.Click( form, "btnTrain" );
 				Assert.True( Ui.WaitFor( () => TrainingDone( form ), 60 ) );
 				Assert.True( Ui.Get<Button>( form, "btnSave" ).Enabled );
