@@ -244,25 +244,24 @@ namespace ALife
 		public void DoubleSensorResolution()
 		{
 			float[,] old_hidden_weights = HiddenWeights;
-			// Despite its name, this is the new sensor resolution. For an old resolution of 4 the
-			// upper bound is 96, 96 / 6 = 16, the square root is 4, and doubled that gives 8. The
-			// new row is then 8 * 8 * 3 * 2 + 1 = 385 columns.
-			int raw_inputs_with_hysteresis_size = (int)( 2.0 * Math.Sqrt( old_hidden_weights.GetUpperBound( 1 ) / 6 ) );
-			int raw_inputs_current_size = raw_inputs_with_hysteresis_size * raw_inputs_with_hysteresis_size * 3;
-			int raw_inputs_half_size = ( raw_inputs_with_hysteresis_size / 2 ) * ( raw_inputs_with_hysteresis_size / 2 ) * 3;
-			HiddenWeights = new float[old_hidden_weights.GetUpperBound( 0 ) + 1, raw_inputs_with_hysteresis_size * raw_inputs_with_hysteresis_size * 3 * 2 + 1];
+			// For an old resolution of 4 the upper bound is 96, 96 / 6 = 16, the square root is 4,
+			// and doubled that gives 8. The new row is then 8 * 8 * 3 * 2 + 1 = 385 columns.
+			int new_sensor_resolution = (int)( 2.0 * Math.Sqrt( old_hidden_weights.GetUpperBound( 1 ) / 6 ) );
+			int raw_inputs_current_size = new_sensor_resolution * new_sensor_resolution * 3;
+			int raw_inputs_half_size = ( new_sensor_resolution / 2 ) * ( new_sensor_resolution / 2 ) * 3;
+			HiddenWeights = new float[old_hidden_weights.GetUpperBound( 0 ) + 1, new_sensor_resolution * new_sensor_resolution * 3 * 2 + 1];
 			// Each new pixel takes the weights of the old pixel at half its coordinates, for the
 			// current-frame half and the previous-frame half alike, so the enlarged network starts
 			// out close to the old one. The bias is copied as is.
 			for ( int i = 0; i <= HiddenWeights.GetUpperBound( 0 ); i++ )
 			{
 				HiddenWeights[i, 0] = old_hidden_weights[i, 0];
-				for ( int x = 0; x < raw_inputs_with_hysteresis_size; x++ )
+				for ( int x = 0; x < new_sensor_resolution; x++ )
 				{
-					for ( int y = 0; y < raw_inputs_with_hysteresis_size; y++ )
+					for ( int y = 0; y < new_sensor_resolution; y++ )
 					{
-						int current_input_idx = 1 + ( x * raw_inputs_with_hysteresis_size + y ) * 3;
-						int half_input_idx = 1 + ( ( ( x / 2 ) * raw_inputs_with_hysteresis_size / 2 ) + ( y / 2 ) ) * 3;
+						int current_input_idx = 1 + ( x * new_sensor_resolution + y ) * 3;
+						int half_input_idx = 1 + ( ( ( x / 2 ) * new_sensor_resolution / 2 ) + ( y / 2 ) ) * 3;
 						HiddenWeights[i, current_input_idx] = old_hidden_weights[i, half_input_idx];
 						HiddenWeights[i, current_input_idx + 1] = old_hidden_weights[i, half_input_idx + 1];
 						HiddenWeights[i, current_input_idx + 2] = old_hidden_weights[i, half_input_idx + 2];
